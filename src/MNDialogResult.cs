@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public enum MNDialogResult
+{
+    YES,
+    NO,
+    RATED,
+    REMIND,
+    DECLINED,
+    CLOSED,
+    Shop,
+    Restore
+}
